@@ -1849,6 +1849,52 @@ namespace WaterMeter
 			MessagePopUp("Checksum:" + sum.ToString("X"));
 		}
 
+		/// <summary>
+		/// Writes BIN_FILE/<code>.bin through the loader from 0x5000, as ChekSum reads it back: each
+		/// 16-byte block goes as "WF <address> <eight words>", a word's low byte first in the file.
+		/// </summary>
+		private void UpdateFirmware(string FirmwareNameCode)
+		{
+			string ANS;
+			byte[] Bin;
+			try
+			{
+				Bin = File.ReadAllBytes(Path.Combine("BIN_FILE", FirmwareNameCode + ".bin"));
+			}
+			catch
+			{
+				MessagePopUp("Problem reading/opening bin file for update.\n Check BIN_FILE directory");
+				return;
+			}
+			if (CurrentDeviceAndMode == DeviceAndMode.WaterFlowMeterAP)
+			{
+				SendCommand("EM 0", "*OK", out ANS, false);
+				SendCommand("DL 777", true);
+				ClosePort();
+				OpenPortAndConnections(false);
+			}
+
+			Cursor.Current = Cursors.WaitCursor;
+			for (int i = 0; i < Bin.Length; i += 16)
+			{
+				string BlockStr = "WF " + (0x5000 + i).ToString("X");
+				for (int k = i; k < i + 16; k += 2)
+				{
+					BlockStr += " " + ((k + 1 < Bin.Length ? Bin[k + 1] : 0xFF) * 256 + (k < Bin.Length ? Bin[k] : 0xFF)).ToString("X4");
+				}
+				if (!SendCommand(BlockStr, "*OK", out ANS, false))
+				{
+					Cursor.Current = Cursors.Default;
+					MessagePopUp("Firmware update failed at address " + (0x5000 + i).ToString("X"));
+					return;
+				}
+			}
+			SendCommand("DL 0", "*OK", out ANS, false);
+			ClosePort();
+			Cursor.Current = Cursors.Default;
+			MessagePopUp("Firmware update done");
+		}
+
 		private void Test1_Click(object sender, EventArgs e)
 		{
 			ChekSum();
