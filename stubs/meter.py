@@ -25,6 +25,7 @@ class Meter:
         self.args = args
         self.readings = readings
         self.index = 0
+        self.latest = readings[0].split()
         self.loader = args.code == "WD"
         self.mode = 1
         self.em = 0
@@ -44,9 +45,9 @@ class Meter:
         return not self.loader and self.em == 1 and self.mode in (3, 6)
 
     def reading(self):
-        fields = self.readings[self.index % len(self.readings)].split()
+        self.latest = self.readings[self.index % len(self.readings)].split()
         self.index += 1
-        return "*" + " ".join(fields if self.mode == 6 else fields[:4])
+        return "*" + " ".join(self.latest if self.mode == 6 else self.latest[:4])
 
     def factors_answer(self):
         return "* %.4f %.4f " % (self.global_factor, self.factors[self.active - 1])
@@ -76,8 +77,7 @@ class Meter:
             return "*OK"
         if cmd == "OT":
             if rest == ["2"]:
-                t_in, t_out = self.readings[(self.index - 1) % len(self.readings)].split()[:2]
-                self.offset = round((float(t_out) - float(t_in)) * 1000)
+                self.offset = round((float(self.latest[1]) - float(self.latest[0])) * 1000)
             elif rest[:1] == ["1"]:
                 self.offset = int(rest[1])
             elif rest == ["3"]:
