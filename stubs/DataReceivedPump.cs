@@ -1,6 +1,7 @@
 // Stand-in for what Mono leaves out: Mono declares SerialPort.DataReceived and never raises it.
 // Compiled into the program; Program starts it under Mono only. A background thread raises the
-// event as Windows does, through SerialPort's internal OnDataReceived, while bytes wait.
+// event as Windows does, through SerialPort's internal OnDataReceived, when bytes have waited
+// unread for one check (5 ms), so that a reply that SendCommand reads at once is left to it.
 using System.IO.Ports;
 using System.Reflection;
 using System.Threading;
@@ -16,14 +17,18 @@ namespace WaterMeter
 			object[] args = { typeof(SerialDataReceivedEventArgs).GetConstructor(internals, null, new[] { typeof(SerialData) }, null).Invoke(new object[] { SerialData.Chars }) };
 			Thread pump = new Thread(() =>
 			{
+				int last = 0;
 				while (true)
 				{
 					try
 					{
-						if (port.IsOpen && port.BytesToRead > 0) raise.Invoke(port, args);
+						int waiting = port.IsOpen ? port.BytesToRead : 0;
+						if (waiting > 0 && waiting == last) raise.Invoke(port, args);
+						last = waiting;
 					}
 					catch
 					{
+						last = 0;
 					}
 					Thread.Sleep(5);
 				}
