@@ -112,9 +112,22 @@ namespace WaterMeter.Tests
 			return (T)Main.Invoke(func);
 		}
 
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
 		public T Get<T>(string field)
 		{
-			return (T)typeof(Main).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Main);
+			return Field<T>(Main, field);
+		}
+
+		/// <summary>
+		/// Everything the text terminal has shown: each frame sent and each line received.
+		/// </summary>
+		public string Terminal()
+		{
+			return Ui(() => Get<TextTerminal>("TextTerm").ReceiveFromCOM.Text);
 		}
 
 		public string Text(string field)

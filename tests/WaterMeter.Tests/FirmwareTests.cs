@@ -71,7 +71,7 @@ namespace WaterMeter.Tests
 				Assert.True(app.Ui(() => app.Get<GroupBox>("groupBox_Development").Visible && app.Get<Button>("Test1_Button").Visible));
 				app.UntilUi(() => app.Text("PresentFreqLabel") == "48.20Hz");
 				Assert.Equal(new[] { "25.200°C", "4s", "0.31L/m" }, new[] { app.Text("BeforeDelayTempLabel"), app.Text("DelaySizeLabel"), app.Text("AverageFlowLabel") });
-				Assert.Contains("$CS 6\r", app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Text));
+				Assert.Contains("$CS 6\r", app.Terminal());
 
 				app.Click("newFirmwareToolStripMenuItem");
 				app.Click("SerialPortStatusButton");

@@ -6,11 +6,6 @@ namespace WaterMeter.Tests
 {
 	public class MeterTests
 	{
-		static string Terminal(App app)
-		{
-			return app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Text);
-		}
-
 		[Fact]
 		public void ConnectRefusesWhatIsNotAnApplicationMeterAndDisconnects()
 		{
@@ -32,7 +27,7 @@ namespace WaterMeter.Tests
 				app.Click("SerialPortStatusButton");
 				Assert.Equal("Connect", app.Text("SerialPortStatusButton"));
 				Assert.False(app.Ui(() => app.Main.COM_PortCurrent.IsOpen));
-				Assert.EndsWith("$CS 1\r\n*OK\r\n", Terminal(app));
+				Assert.EndsWith("$CS 1\r\n*OK\r\n", app.Terminal());
 			}
 		}
 
@@ -69,18 +64,18 @@ namespace WaterMeter.Tests
 			using (App app = new App().Start())
 			{
 				app.Ui(() => app.Get<ComboBox>("WaveLength").SelectedIndex = 2);
-				Assert.Contains("$WI 3\r", Terminal(app));
+				Assert.Contains("$WI 3\r", app.Terminal());
 
 				app.Click("TemperatureOffsetButton");
-				Assert.Contains("$OT 2\r\n", Terminal(app));
+				Assert.Contains("$OT 2\r\n", app.Terminal());
 				Assert.NotEqual("0.000°C", app.Text("TemperatureOffset"));
 				app.Click("TemperatureOffsetButton");
-				Assert.Contains("$OT 1 0\r\n*0\r", Terminal(app));
+				Assert.Contains("$OT 1 0\r\n*0\r", app.Terminal());
 				Assert.Equal("0.000°C", app.Text("TemperatureOffset"));
 
 				Assert.True(app.Ui(() => app.Get<Button>("SaveCurrentOffset").Enabled));
 				app.Click("SaveCurrentOffset");
-				Assert.Contains("$HC\r\n*OK", Terminal(app));
+				Assert.Contains("$HC\r\n*OK", app.Terminal());
 				Assert.False(app.Ui(() => app.Get<Button>("SaveCurrentOffset").Enabled));
 			}
 		}

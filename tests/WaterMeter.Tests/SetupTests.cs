@@ -24,14 +24,9 @@ namespace WaterMeter.Tests
 			return setup;
 		}
 
-		static T Field<T>(METER_SETUP setup, string name)
-		{
-			return (T)typeof(METER_SETUP).GetField(name, Members).GetValue(setup);
-		}
-
 		static string Text(App app, METER_SETUP setup, string name)
 		{
-			return app.Ui(() => Field<Control>(setup, name).Text);
+			return app.Ui(() => App.Field<Control>(setup, name).Text);
 		}
 
 		/// <summary>
@@ -41,7 +36,7 @@ namespace WaterMeter.Tests
 		{
 			app.Ui(() =>
 			{
-				TextBox box = Field<TextBox>(setup, name);
+				TextBox box = App.Field<TextBox>(setup, name);
 				typeof(Control).GetMethod("OnEnter", Members).Invoke(box, new object[] { EventArgs.Empty });
 				box.Text = text;
 				typeof(Control).GetMethod("OnLeave", Members).Invoke(box, new object[] { EventArgs.Empty });
@@ -50,7 +45,7 @@ namespace WaterMeter.Tests
 
 		static void Click(App app, METER_SETUP setup, string name)
 		{
-			app.Ui(() => Field<Button>(setup, name).PerformClick());
+			app.Ui(() => App.Field<Button>(setup, name).PerformClick());
 		}
 
 		/// <summary>
@@ -60,11 +55,6 @@ namespace WaterMeter.Tests
 		{
 			app.Ui(() => typeof(METER_SETUP).GetMethod("ProcessDialogKey", Members).Invoke(setup, new object[] { Keys.Escape }));
 			app.Main.EndInvoke(SetupClick);
-		}
-
-		static string Terminal(App app)
-		{
-			return app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Text);
 		}
 
 		static string Ini()
@@ -79,13 +69,13 @@ namespace WaterMeter.Tests
 			{
 				METER_SETUP setup = Open(app);
 				Assert.Equal("COM1 AT 4800 BAUD\r", Text(app, setup, "ComPortInformation"));
-				app.Ui(() => Field<CheckBox>(setup, "COM_PortAutoSearch").Checked = true);
+				app.Ui(() => App.Field<CheckBox>(setup, "COM_PortAutoSearch").Checked = true);
 				Assert.StartsWith("AUTO\n", Ini());
-				Assert.False(app.Ui(() => Field<ComboBox>(setup, "COM_PortNameCombox").Enabled));
-				app.Ui(() => Field<CheckBox>(setup, "COM_PortAutoSearch").Checked = false);
-				app.Ui(() => { ComboBox ports = Field<ComboBox>(setup, "COM_PortNameCombox"); ports.SelectedIndex = ports.Items.Add("COM7"); });
+				Assert.False(app.Ui(() => App.Field<ComboBox>(setup, "COM_PortNameCombox").Enabled));
+				app.Ui(() => App.Field<CheckBox>(setup, "COM_PortAutoSearch").Checked = false);
+				app.Ui(() => { ComboBox ports = App.Field<ComboBox>(setup, "COM_PortNameCombox"); ports.SelectedIndex = ports.Items.Add("COM7"); });
 				Assert.Equal("MANUAL\nCOM7\n", Ini());
-				Assert.True(app.Ui(() => Field<ComboBox>(setup, "COM_PortNameCombox").Enabled));
+				Assert.True(app.Ui(() => App.Field<ComboBox>(setup, "COM_PortNameCombox").Enabled));
 				Escape(app, setup);
 			}
 		}
@@ -97,8 +87,8 @@ namespace WaterMeter.Tests
 			{
 				METER_SETUP setup = Open(app);
 				Assert.Equal("9600", Text(app, setup, "BaudRateChoice"));
-				app.Ui(() => Field<ComboBox>(setup, "BaudRateChoice").SelectedItem = "19200");
-				Assert.EndsWith("$BD 19200\r\n*19200\r\n", Terminal(app));
+				app.Ui(() => App.Field<ComboBox>(setup, "BaudRateChoice").SelectedItem = "19200");
+				Assert.EndsWith("$BD 19200\r\n*19200\r\n", app.Terminal());
 				Escape(app, setup);
 			}
 		}
@@ -110,13 +100,13 @@ namespace WaterMeter.Tests
 			{
 				METER_SETUP setup = Open(app);
 				Assert.Equal(new[] { "1.0000", "1064nm", "808nm", "1.0000" }, new[] { "CalFactorGlobal", "WLname1", "WLname3", "CalFactor_UserWL_3" }.Select(n => Text(app, setup, n)));
-				Assert.False(app.Ui(() => Field<TextBox>(setup, "CalFactor_UserWL_4").Visible));
+				Assert.False(app.Ui(() => App.Field<TextBox>(setup, "CalFactor_UserWL_4").Visible));
 				Edit(app, setup, "CalFactorGlobal", "1.2345");
 				Edit(app, setup, "CalFactor_UserWL_2", "0.9");
 				Click(app, setup, "SaveSettingButton");
 				Assert.Equal(new[] { "Are you sure you want to change Calibration Factor?", "Saved" }, app.Messages);
-				Assert.Contains("$CQ 1 12345\r", Terminal(app));
-				Assert.Contains("$WI 2\r\n*OK\r\n$CQ 2 9000\r", Terminal(app));
+				Assert.Contains("$CQ 1 12345\r", app.Terminal());
+				Assert.Contains("$WI 2\r\n*OK\r\n$CQ 2 9000\r", app.Terminal());
 				Escape(app, setup);
 
 				setup = Open(app);
@@ -138,7 +128,7 @@ namespace WaterMeter.Tests
 				Assert.Equal(new[] { "Critical value low more than high. Change?", "No Change" }, app.Messages);
 				Edit(app, setup, "CriticalLowWaterFlow", "1.5");
 				Click(app, setup, "SaveSettingButton");
-				Assert.Contains("$FL 1 0000001.500\r\n*OK\r\n$FL 2 0000010.000\r\n*OK\r\n$HC\r", Terminal(app));
+				Assert.Contains("$FL 1 0000001.500\r\n*OK\r\n$FL 2 0000010.000\r\n*OK\r\n$HC\r", app.Terminal());
 				Assert.Equal("Saved", app.Messages.Last());
 				Escape(app, setup);
 				Assert.Equal(1.5, app.Main.CriticalWaterFlow.Min);
@@ -146,10 +136,10 @@ namespace WaterMeter.Tests
 				app.Click("SerialPortStatusButton");
 				app.StartMeter("--version 1.05");
 				setup = Open(app);
-				Assert.False(app.Ui(() => Field<TextBox>(setup, "CriticalHighWaterFlow").Enabled));
+				Assert.False(app.Ui(() => App.Field<TextBox>(setup, "CriticalHighWaterFlow").Enabled));
 				Edit(app, setup, "CriticalLowWaterFlow", "0.8");
 				Click(app, setup, "SaveSettingButton");
-				Assert.Contains("$CV800\r\n*OK\r\n$HC\r", Terminal(app));
+				Assert.Contains("$CV800\r\n*OK\r\n$HC\r", app.Terminal());
 				Escape(app, setup);
 			}
 		}
@@ -189,11 +179,11 @@ namespace WaterMeter.Tests
 				app.Start();
 				METER_SETUP setup = Open(app);
 				Assert.Equal(new[] { "2.000", "10.000", "0.16", "0.21L" }, new[] { "textBoxTubingLength", "textBoxTubingDiameter", "labelValueTubing", "labelSysValue" }.Select(n => Text(app, setup, n)));
-				app.Ui(() => { Field<TextBox>(setup, "textBoxTubingLength").Text = "3"; Field<TextBox>(setup, "textBoxTubingDiameter").Text = "8"; });
+				app.Ui(() => { App.Field<TextBox>(setup, "textBoxTubingLength").Text = "3"; App.Field<TextBox>(setup, "textBoxTubingDiameter").Text = "8"; });
 				Click(app, setup, "SaveTubingParametersButton");
-				Assert.Contains("$PM 3000 8000\r", Terminal(app));
+				Assert.Contains("$PM 3000 8000\r", app.Terminal());
 				Assert.Equal("0.15", Text(app, setup, "labelValueTubing"));
-				app.Ui(() => Field<TextBox>(setup, "textBoxTubingLength").Text = "abc");
+				app.Ui(() => App.Field<TextBox>(setup, "textBoxTubingLength").Text = "abc");
 				Click(app, setup, "SaveTubingParametersButton");
 				Assert.Equal(new[] { "Bad Tubing Length/Diameter Value" }, app.Messages);
 				Escape(app, setup);
@@ -203,7 +193,7 @@ namespace WaterMeter.Tests
 				{
 					app.StartMeter(meter);
 					setup = Open(app);
-					Assert.False(app.Ui(() => Field<GroupBox>(setup, "groupBox_TubingParameters").Visible), meter);
+					Assert.False(app.Ui(() => App.Field<GroupBox>(setup, "groupBox_TubingParameters").Visible), meter);
 					Escape(app, setup);
 				}
 			}
@@ -215,16 +205,16 @@ namespace WaterMeter.Tests
 			using (App app = new App().Start())
 			{
 				METER_SETUP setup = Open(app);
-				Assert.Contains("$CS 1\r", Terminal(app));
+				Assert.Contains("$CS 1\r", app.Terminal());
 				app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Clear());
 				Escape(app, setup);
 				Assert.Empty(app.Ui(() => Application.OpenForms.OfType<METER_SETUP>().ToList()));
-				Assert.Matches(new Regex(@"\$CS 3\r.*\$OT\r.*\$FL 0\r.*\$EM 1\r\n\*OK\r\n", RegexOptions.Singleline), Terminal(app));
+				Assert.Matches(new Regex(@"\$CS 3\r.*\$OT\r.*\$FL 0\r.*\$EM 1\r\n\*OK\r\n", RegexOptions.Singleline), app.Terminal());
 				app.UntilUi(() => app.Text("POWER_W") != "0.0W");
 
 				app.Click("SerialPortStatusButton");
 				setup = Open(app);
-				Assert.True(app.Ui(() => Field<GroupBox>(setup, "GroupInsideMeter").Enabled));
+				Assert.True(app.Ui(() => App.Field<GroupBox>(setup, "GroupInsideMeter").Enabled));
 				Escape(app, setup);
 				Assert.False(app.Ui(() => app.Main.COM_PortCurrent.IsOpen));
 				Assert.Equal("Connect", app.Text("SerialPortStatusButton"));

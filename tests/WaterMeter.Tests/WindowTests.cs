@@ -8,11 +8,6 @@ namespace WaterMeter.Tests
 {
 	public class WindowTests
 	{
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-		}
-
 		static T Opened<T>(App app) where T : Form
 		{
 			return app.Ui(() => Application.OpenForms.OfType<T>().Single());
@@ -31,8 +26,8 @@ namespace WaterMeter.Tests
 				Assert.Empty(app.Ui(() => Application.OpenForms.OfType<About>().ToList()));
 				app.Click("aboutToolStripMenuItem1");
 				About about = Opened<About>(app);
-				Assert.Equal("Mivelin Optr.", app.Ui(() => Field<Label>(about, "ManufactureLabel").Text));
-				Assert.Equal("Mivelin Optr.  Water Flow Meter.\rPC Ver.:1.12,  F/W: 1.13\rWFM-10(S/N:1234)", app.Ui(() => Field<Label>(about, "AboutText").Text));
+				Assert.Equal("Mivelin Optr.", app.Ui(() => App.Field<Label>(about, "ManufactureLabel").Text));
+				Assert.Equal("Mivelin Optr.  Water Flow Meter.\rPC Ver.:1.12,  F/W: 1.13\rWFM-10(S/N:1234)", app.Ui(() => App.Field<Label>(about, "AboutText").Text));
 			}
 		}
 
@@ -90,15 +85,15 @@ namespace WaterMeter.Tests
 				app.UntilUi(() => app.Text("T_OUT") == "80.600°F");
 				app.Click("calculatorToolStripMenuItem");
 				Calculator calculator = Opened<Calculator>(app);
-				Func<string, TextBox> box = name => Field<TextBox>(calculator, name);
+				Func<string, TextBox> box = name => App.Field<TextBox>(calculator, name);
 				Assert.Equal(new[] { "25.000", "27.000", "2.01" }, app.Ui(() => new[] { box("T_InBox").Text, box("T_OutBox").Text, box("FlowBox").Text }));
 
 				app.Ui(() => { box("T_InBox").Text = "20"; box("T_OutBox").Text = "22"; box("FlowBox").Text = "1"; });
-				app.Ui(() => Field<Button>(calculator, "CalculateButton").PerformClick());
-				Assert.Equal("139.5W", app.Ui(() => Field<Label>(calculator, "PowerResult").Text));
-				app.Ui(() => { box("FlowBox").Text = ""; Field<Button>(calculator, "CalculateButton").PerformClick(); });
+				app.Ui(() => App.Field<Button>(calculator, "CalculateButton").PerformClick());
+				Assert.Equal("139.5W", app.Ui(() => App.Field<Label>(calculator, "PowerResult").Text));
+				app.Ui(() => { box("FlowBox").Text = ""; App.Field<Button>(calculator, "CalculateButton").PerformClick(); });
 				Assert.True(app.Said("Invalid number"));
-				Assert.Equal("139.5W", app.Ui(() => Field<Label>(calculator, "PowerResult").Text));
+				Assert.Equal("139.5W", app.Ui(() => App.Field<Label>(calculator, "PowerResult").Text));
 			}
 		}
 	}
