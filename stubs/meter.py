@@ -27,6 +27,7 @@ class Meter:
         self.index = 0
         self.latest = readings[0].split()
         self.loader = args.code == "WD"
+        self.code = "WM" if self.loader else args.code  # the application's, once the loader is left
         self.mode = 1
         self.em = 0
         self.offset = 0
@@ -60,7 +61,7 @@ class Meter:
         if cmd == "HP":
             return "*"
         if cmd == "VE":
-            return "*" + ("WD" + LOADER_VERSION if self.loader else self.args.code + self.args.version)
+            return "*" + ("WD" + LOADER_VERSION if self.loader else self.code + self.args.version)
         if cmd == "HI":
             return "* TH %s %s" % (self.args.serial, self.args.name)
         if self.loader:

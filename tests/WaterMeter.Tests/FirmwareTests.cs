@@ -57,6 +57,9 @@ namespace WaterMeter.Tests
 				app.Messages.Clear();
 				app.Click("newFirmwareToolStripMenuItem");
 				Assert.Equal(new[] { "Found new firmware version. Update?", "Firmware update done" }, app.Messages);
+				app.Click("SerialPortStatusButton");
+				Assert.Equal("Disconnect", app.Text("SerialPortStatusButton"));
+				Assert.False(app.Said("Downloader mode!"));
 			}
 		}
 
