@@ -189,8 +189,8 @@ namespace WaterMeter
 				}
 				catch
 				{
+					CommunicationMonitoringFile = DataCollectionFile = System.IO.StreamWriter.Null;
 					MessagePopUp("PROBLEM OPENING LOG FILE\n(Try close others applications or clear disk space)");
-					return;
 				}
 			}
 
@@ -555,23 +555,26 @@ namespace WaterMeter
 		}
 
 		/// <summary>
-		/// This runs on a serial-port worker thread. BeginInvoke moves display and parsing to the
-		/// UI thread. A read timeout leaves Rx unchanged.
+		/// This runs on a serial-port worker thread. BeginInvoke hands each line read to the UI
+		/// thread for display and parsing. A read timeout hands on nothing.
 		/// </summary>
 		private void COM_PORT__DataReceived(System.Object sender, SerialDataReceivedEventArgs e)
 		{
+			string Line;
 			try
 			{
-				Rx = COM_PortCurrent.ReadLine();
+				Line = COM_PortCurrent.ReadLine();
 			}
 			catch
 			{
+				return;
 			}
-			BeginInvoke(new EventHandler(DisplayText));
+			BeginInvoke(new EventHandler(DisplayText), Line, EventArgs.Empty);
 			numeratorEvensFromCOM++;
 		}
 		private void DisplayText(System.Object sender, EventArgs e)
 		{
+			Rx = (string)sender;
 			TextTerm.ReceiveFromCOM.AppendText(Rx + "\n");
 			printRESALT(Rx);
 			CommunicationMonitoringFile.Write(DateTimeString() + Rx);
@@ -659,6 +662,7 @@ namespace WaterMeter
 
 			if (!SendCommand(comm, MessageEn))
 			{
+				COM_PortCurrent.DataReceived += new SerialDataReceivedEventHandler(COM_PORT__DataReceived);
 				if (MessageEn) MessagePopUp("Erroe Send TimeOut");
 				return false;
 			}
@@ -674,6 +678,7 @@ namespace WaterMeter
 				}
 				catch
 				{
+					COM_PortCurrent.DataReceived += new SerialDataReceivedEventHandler(COM_PORT__DataReceived);
 					if (MessageEn) MessagePopUp("TimeOut");
 					ANS = buf;
 					return false;
@@ -1140,6 +1145,7 @@ namespace WaterMeter
 						CommunicationMonitoringFile.Write(DateTimeString() + ANS + "\r");
 						COM_PortCurrent.Close();
 					}
+					COM_PortCurrent.ReadTimeout = OldReadTimeout;
 				}
 				catch
 				{

@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,6 +79,16 @@ namespace WaterMeter.Tests
 				app.Click("SaveCurrentOffset");
 				Assert.Contains("$HC\r\n*OK", app.Terminal());
 				Assert.False(app.Ui(() => app.Get<Button>("SaveCurrentOffset").Enabled));
+
+				// A command that times out while the meter stalls leaves the readings coming.
+				int meter = App.Field<Process>(app, "Meter").Id;
+				Process.Start("kill", "-STOP " + meter).WaitForExit();
+				Thread.Sleep(200);
+				app.Ui(() => app.Get<ComboBox>("WaveLength").SelectedIndex = 1);
+				Process.Start("kill", "-CONT " + meter).WaitForExit();
+				Assert.True(app.Said("TimeOut"));
+				app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Clear());
+				app.UntilUi(() => app.Terminal().Contains("*25.000 "), 8);
 			}
 		}
 
