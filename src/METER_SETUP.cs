@@ -390,11 +390,12 @@ namespace WaterMeter
                         char[] WaveLengthSt;
                         WaveLengthSt = new char[] { ' ' };
                         m_WMT.SendCommand("AW", "*DISCRETE ", out ReplySt);
-                        // Drops the first two tokens of the "AW" reply. What remains is the list
-                        // of user wavelength names.
+                        // Drops the first two tokens of the "AW" reply, the second being the
+                        // active wavelength. What remains is the list of user wavelength names.
                         int Ind = ReplySt.IndexOf(' ');
                         ReplySt = ReplySt.Substring(Ind + 1);
                         Ind = ReplySt.IndexOf(' ');
+                        String ActiveWaveLength = ReplySt.Substring(0, Ind);
                         ReplySt = ReplySt.Substring(Ind + 1);
                         ReplySt = m_WMT.RemoveSpaces(ReplySt);
                         // With a count of 5 the split yields at most five entries, and any surplus
@@ -403,8 +404,8 @@ namespace WaterMeter
                         int UserWaveLength = WavelengthNumber.Length;
 
                         // Each user wavelength is selected with "WI n" before its factor is
-                        // written with "CQ 2". The boxes are read in the same order as the names
-                        // shown.
+                        // written with "CQ 2", and the active one is selected again after. The
+                        // boxes are read in the same order as the names shown.
                         if (UserWaveLength > 0)
                         {
                             m_WMT.SendCommand("WI 1", "*");
@@ -444,6 +445,7 @@ namespace WaterMeter
                             ReplySt = Math.Round(temp * 10000).ToString();
                             m_WMT.SendCommand("CQ 2 " + ReplySt, "* ");
                         }
+                        m_WMT.SendCommand("WI " + ActiveWaveLength, "*");    // restore  WL
                     }
                 }
             }
@@ -523,8 +525,8 @@ namespace WaterMeter
 
         /// <summary>
         /// Reads the factor of user wavelength index while keeping the meter's active wavelength.
-        /// It notes the active one from "AW", switches, reads "CQ", then switches back. On failure
-        /// it shows a message and returns 0.
+        /// It notes the active one from "AW", switches, reads "CQ", then switches back, also on
+        /// failure, where it shows a message and returns 0.
         /// </summary>
         private double WL_COEFFICIENT(int index)
         {
@@ -566,6 +568,7 @@ namespace WaterMeter
               }
               catch
               {
+                    if (WaveLength != 0) m_WMT.SendCommand("WI " + WaveLength.ToString(), "*");    // restore  WL
                     m_WMT.MessagePopUp("Problem reading Wavelengths");
               }
 

@@ -109,7 +109,10 @@ namespace WaterMeter.Tests
 				Assert.Contains("$WI 2\r\n*OK\r\n$CQ 2 9000\r", app.Terminal());
 				Escape(app, setup);
 
+				// The save leaves the meter on the wavelength it was using.
+				app.Ui(() => app.Get<TextTerminal>("TextTerm").ReceiveFromCOM.Clear());
 				setup = Open(app);
+				Assert.Contains("*DISCRETE 1 ", app.Terminal());
 				Assert.Equal(new[] { "1.2345", "1.0000", "0.9000" }, new[] { "CalFactorGlobal", "CalFactor_UserWL_1", "CalFactor_UserWL_2" }.Select(n => Text(app, setup, n)));
 				Escape(app, setup);
 			}
