@@ -104,7 +104,7 @@ namespace WaterMeter
 		private System.Windows.Forms.Timer aTimer = new System.Windows.Forms.Timer();
 
 		private const double TimeForSTD_s = 20;
-		private double[] PowerW = new double[100];
+		private double[] PowerW = new double[PowerArrayLength];
 		private const int PowerArrayLength = 100;
 		private const double TimeBetweenMeasures_ms = 1000;
 		private int numeratorPowerPoints = 0;
@@ -1020,10 +1020,9 @@ namespace WaterMeter
 
 		public static double CalcWaterSpecificGravity(double temperature)
 		{
-			// The quadratic gives water density in kg/m³ and the division by
-			// TimeBetweenMeasures_ms (1000) turns it into kg per litre. At 20 °C: 1001.4 - 2.0178
-			// - 1.3276 = 998.05, so 0.998.
-			return ((-0.0033191) * temperature * temperature - 0.10089 * temperature + 1001.4) / TimeBetweenMeasures_ms;
+			// The quadratic gives water density in kg/m³ and the division by 1000 turns it into
+			// kg per litre. At 20 °C: 1001.4 - 2.0178 - 1.3276 = 998.05, so 0.998.
+			return ((-0.0033191) * temperature * temperature - 0.10089 * temperature + 1001.4) / 1000;
 		}
 		/// <summary>
 		/// Power is dT × 4.193 × density × flow, with density taken at the inlet temperature.
@@ -1339,12 +1338,12 @@ namespace WaterMeter
 
 				// The device reports the offset in thousandths of a degree: 125 shows as
 				// "0.125°C".
-				TemperatureOffset.Text = (((double)temperatureOffset) / TimeBetweenMeasures_ms).ToString("0.000°C");
+				TemperatureOffset.Text = (temperatureOffset / 1000.0).ToString("0.000°C");
 				ReadWaveLengthName();
-				// Max first takes the value 1000 of TimeBetweenMeasures_ms. With firmware 1.07 or
-				// later both limits are then replaced from the FL 0 reply.
+				// Max first takes 1000. With firmware 1.07 or later both limits are then replaced
+				// from the FL 0 reply.
 				CriticalWaterFlow.Min = ReadCriticalMinWaterFlow();
-				CriticalWaterFlow.Max = TimeBetweenMeasures_ms;
+				CriticalWaterFlow.Max = 1000;
 				CriticalWaterFlow = ReadCriticalValueWaterFlow();
 			}
 			Cursor.Current = Cursors.Default;
@@ -1382,7 +1381,7 @@ namespace WaterMeter
 				{
 					ANS = "";
 					SendCommand("OT 2", "*", out ANS);
-					TemperatureOffset.Text = (((double)ReturnANS(ANS)) / TimeBetweenMeasures_ms).ToString("0.000°C");
+					TemperatureOffset.Text = (ReturnANS(ANS) / 1000.0).ToString("0.000°C");
 					TemperatureOffsetButton.BackColor = Color.Black;
 					TemperatureOffsetButton.ForeColor = Color.White;
 					TemperatureOffsetUse = true;
@@ -1391,7 +1390,7 @@ namespace WaterMeter
 				{
 					ANS = "";
 					SendCommand("OT 1 0", "*", out ANS);
-					TemperatureOffset.Text = (((double)ReturnANS(ANS)) / TimeBetweenMeasures_ms).ToString("0.000°C");
+					TemperatureOffset.Text = (ReturnANS(ANS) / 1000.0).ToString("0.000°C");
 					TemperatureOffsetButton.BackColor = Color.Transparent;
 					TemperatureOffsetButton.ForeColor = Color.Black;
 					TemperatureOffsetUse = false;
@@ -1471,9 +1470,9 @@ namespace WaterMeter
 					TemperatureOffsetButton.ForeColor = Color.White;
 					TemperatureOffsetUse = true;
 				}
-				TemperatureOffset.Text = (((double)TempOffset) / TimeBetweenMeasures_ms).ToString("0.000°C");
+				TemperatureOffset.Text = (TempOffset / 1000.0).ToString("0.000°C");
 				CriticalWaterFlow.Min = ReadCriticalMinWaterFlow();
-				CriticalWaterFlow.Max = TimeBetweenMeasures_ms;
+				CriticalWaterFlow.Max = 1000;
 				CriticalWaterFlow = ReadCriticalValueWaterFlow();
 
 				if (!bWasConnect)
@@ -1655,11 +1654,10 @@ namespace WaterMeter
 			TextTerm.Location = new Point(Location.X, Location.Y + Size.Height + 5);
 			TextTerm.Size = new Size(Size.Width, Size.Height);
 
-			// The 20-pixel margins come from the value of TimeForSTD_s.
-			TextTerm.ReceiveFromCOM.Location = new Point((int)TimeForSTD_s, (int)TimeForSTD_s);
+			TextTerm.ReceiveFromCOM.Location = new Point(20, 20);
 			TextTerm.ReceiveFromCOM.Size = new Size(TextTerm.Size.Width - 40, (TextTerm.Size.Height - 80) / 2);
 
-			TextTerm.SendToCOM.Location = new Point(TextTerm.ReceiveFromCOM.Location.X, TextTerm.ReceiveFromCOM.Location.Y + TextTerm.ReceiveFromCOM.Size.Height + (int)TimeForSTD_s);
+			TextTerm.SendToCOM.Location = new Point(TextTerm.ReceiveFromCOM.Location.X, TextTerm.ReceiveFromCOM.Location.Y + TextTerm.ReceiveFromCOM.Size.Height + 20);
 			TextTerm.SendToCOM.Size = TextTerm.ReceiveFromCOM.Size;
 			TextTerm.Text = "Terminal " + SensorNameBanner.Text + " F/W: " + FirmWareVersion.ToString("0.00");
 		}
@@ -1940,14 +1938,14 @@ namespace WaterMeter
 			ProgressBar Progress = new ProgressBar();
 			this.Controls.Add(Progress);
 			Progress.Location = new Point(40, 40);
-			Progress.Size = new Size(40, (int)TimeForSTD_s);
-			Progress.Maximum = PowerArrayLength;
+			Progress.Size = new Size(40, 20);
+			Progress.Maximum = 100;
 			Progress.Minimum = 0;
 			Progress.Show();
 			Progress.Value = 0;
 			for (int i = 0; i < 10000000; i++)
 			{
-				Progress.Value = ((i * PowerArrayLength) / 10000000);
+				Progress.Value = ((i * 100) / 10000000);
 			}
 		}
 
