@@ -61,7 +61,7 @@ namespace WaterMeter
                 m_WMT.SendCommand("CQ", "*", out reply);
                 // Skips the first reply character and takes the next six. A reply shorter than
                 // seven characters throws here.
-                Koeff = (Double)m_WMT.ReturnANSdouble(reply.Substring(1, 6));
+                Koeff = m_WMT.ReturnANSdouble(reply.Substring(1, 6));
                 m_WMT.SendCommand("CV", "*", out reply);
                 CriticalWaterFlow.Min = Convert.ToDouble(reply);
 
@@ -74,7 +74,6 @@ namespace WaterMeter
                 {
                     CriticalHighWaterFlow.Enabled = false;
                 }
-                m_WMT = WMT;
 
                 m_WMT.SendCommand("BD", "*", out reply);
                 BaudRateChoice.Text = reply;

@@ -108,7 +108,6 @@ namespace WaterMeter
 		private const int PowerArrayLength = 100;
 		private const double TimeBetweenMeasures_ms = 1000;
 		private int numeratorPowerPoints = 0;
-		private short numeratorEvensFromCOM;
 
 		public Main()
 		{
@@ -119,8 +118,7 @@ namespace WaterMeter
 		{
 			About a = new About("");
 			a.Text = "";
-			Size b = new Size(230, 125);
-			a.Size = b;
+			a.Size = new Size(230, 125);
 			a.StartPosition = FormStartPosition.CenterScreen;
 			a.ControlBox = false;
 			a.Show();
@@ -240,7 +238,7 @@ namespace WaterMeter
 		public void ReadWaveLengthName()
 		{
 			string ANS;
-			int n, count;
+			int n;
 			int i = 0;
 			int ii = 0;
 			char[] delimiterChars = { ' ' };
@@ -256,7 +254,6 @@ namespace WaterMeter
 				ANS = ANS.Substring(ii + 1);
 				ANS = RemoveSpaces(ANS);
 				words = ANS.Split(delimiterChars, 5);
-				count = words.Length;
 				WaveLength.Items.Clear();
 				WaveLength.Items.AddRange(words);
 				// Setting SelectedIndex raises WaveLengthChange, which sends "WI n" back to the
@@ -399,7 +396,6 @@ namespace WaterMeter
 			string[] strings = new string[2];
 			try
 			{
-				char[] delimiterChars = { '\n' };
 				System.IO.StreamReader COM_PortFile = new System.IO.StreamReader(System.IO.Path.Combine(SettingsFolderPath, "COM_PORT.ini"), System.Text.Encoding.Default);
 				strings[0] = COM_PortFile.ReadLine();
 				strings[1] = COM_PortFile.ReadLine();
@@ -484,9 +480,9 @@ namespace WaterMeter
 		/// </summary>
 		private void SendToCOM_KeyPress(System.Object sender, KeyPressEventArgs e)
 		{
-			char[] value = { e.KeyChar };
+			char value = e.KeyChar;
 			int indBackSpace;
-			if ((value[0] == '\r') | (value[0] == '\n'))
+			if ((value == '\r') | (value == '\n'))
 			{
 				if (Command == "")
 				{
@@ -519,7 +515,7 @@ namespace WaterMeter
 			}
 			else
 			{
-				Command += value[0];
+				Command += value;
 			}
 		}
 
@@ -531,7 +527,7 @@ namespace WaterMeter
 			int val = 0;
 			try
 			{
-				val = ((Convert.ToInt32(ANS)));
+				val = Convert.ToInt32(ANS);
 			}
 			catch
 			{
@@ -545,7 +541,7 @@ namespace WaterMeter
 			double val = 0;
 			try
 			{
-				val = ((Convert.ToDouble(ANS)));
+				val = Convert.ToDouble(ANS);
 			}
 			catch
 			{
@@ -570,7 +566,6 @@ namespace WaterMeter
 				return;
 			}
 			BeginInvoke(new EventHandler(DisplayText), Line, EventArgs.Empty);
-			numeratorEvensFromCOM++;
 		}
 		private void DisplayText(System.Object sender, EventArgs e)
 		{
@@ -971,7 +966,7 @@ namespace WaterMeter
 		{
 			double n = Convert.ToDouble(AverageNumb.Text);
 			double PowerAver = 0;
-			int AverageCount = (int)Math.Round((double)(n / (TimeBetweenMeasures_ms / 1000)));
+			int AverageCount = (int)Math.Round(n / (TimeBetweenMeasures_ms / 1000));
 
 			if (AverageCount < 1) return PowerW[last_count];
 			if (AverageCount > PowerArrayLength) AverageCount = PowerArrayLength;
@@ -993,7 +988,7 @@ namespace WaterMeter
 		{
 			double numAve = 0, SDev = 0;
 			int count = 0;
-			int numN = (int)Math.Round((double)(TimeForSTD_s / (TimeBetweenMeasures_ms / 1000)));
+			int numN = (int)Math.Round(TimeForSTD_s / (TimeBetweenMeasures_ms / 1000));
 			double[] num_non0 = new double[PowerArrayLength];
 
 			for (int i = 0; i < numN; i++)
@@ -1001,7 +996,7 @@ namespace WaterMeter
 				if (last_count < i) last_count += PowerArrayLength;
 				if (num[last_count - i] != 0)
 				{
-					num_non0[count] = (double)num[last_count - i];
+					num_non0[count] = num[last_count - i];
 					count++;
 				}
 			}
@@ -1085,7 +1080,6 @@ namespace WaterMeter
 		private bool OpenPortAndConnections(bool CheckDeviceAndVersionFlag)
 		{
 			string[] ss = SerialPort.GetPortNames();
-			int n = ss.Length;
 			int[] BaudRateArray = { 4800, 9600, 19200, 38400, 115200 };
 			bool fFound = false;
 			int OldReadTimeout = COM_PortCurrent.ReadTimeout;
@@ -1157,7 +1151,7 @@ namespace WaterMeter
 			{
 				try
 				{
-					for (int j = 0; j < n; j++)
+					for (int j = 0; j < ss.Length; j++)
 					{
 						COM_PortCurrent.PortName = ss[j];   // search in all com ports
 						for (int i = 0; i < BaudRateArray.Length; i++)
@@ -1270,7 +1264,7 @@ namespace WaterMeter
 			SerialPortStatusButton.Enabled = true;
 			SP_Status = SerialPortStatus.Connect;
 			TemperatureOffsetButton.Enabled = true;
-			OpenChartButton.Enabled = GraphsChartOpenned ? false : true;
+			OpenChartButton.Enabled = !GraphsChartOpenned;
 			// ANS starts with " TH ", so splitting on ' ' yields "", "TH", serial number, name.
 			if (SendCommand("HI", "* TH ", out ANS))
 			{
@@ -1779,8 +1773,7 @@ namespace WaterMeter
 			{
 				DirectoryInfo di = new DirectoryInfo(@"BIN_FILE");
 				FileInfo[] Files = di.GetFiles(PatternNameBinFile + "*.bin");
-				int n = Files.Length;
-				double[] arr = new double[n];
+				double[] arr = new double[Files.Length];
 				int tuples = 0;
 				int startVerInd, VerInd;
 
