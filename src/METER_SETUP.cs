@@ -182,10 +182,10 @@ namespace WaterMeter
                     labelValueTubing.Text = ValumeTubingValue.ToString("0.00");
 
                     // The total shown is the display volume plus the tubing volume just computed.
-                    Double TT = DisplayVolume + ValumeTubingValue;
+                    Double TotalVolume = DisplayVolume + ValumeTubingValue;
                     labelSysText.Visible = true;
                     labelSysValue.Visible = true;
-                    labelSysValue.Text = TT.ToString("0.00L");
+                    labelSysValue.Text = TotalVolume.ToString("0.00L");
                 }
                 else
                 {
@@ -212,14 +212,14 @@ namespace WaterMeter
         private void TextBoxLeave(object sender, EventArgs e)
         {
             Boolean Error = false;
-            Double oldString = 0;
-            Double newString = 0;
+            Double oldValue = 0;
+            Double newValue = 0;
 
             // sanity check
             try
             {
-                oldString = Convert.ToDouble(OldStringInChangedTextBox);
-                newString = Convert.ToDouble(((TextBox)sender).Text);
+                oldValue = Convert.ToDouble(OldStringInChangedTextBox);
+                newValue = Convert.ToDouble(((TextBox)sender).Text);
             }
             catch
             {
@@ -250,9 +250,9 @@ namespace WaterMeter
 
             // Only a real change sets the matching ...WasChanged flag. SaveSetting_Click relies on
             // that flag to decide whether anything is written.
-            if (oldString != newString)
+            if (oldValue != newValue)
             {
-                if ((newString > MaxValue) || (newString < MinValue))
+                if ((newValue > MaxValue) || (newValue < MinValue))
                 {
                     Error = true;
                 }
@@ -386,8 +386,8 @@ namespace WaterMeter
                         m_WMT.SendCommand("CQ 1 " + ReplySt, "* ");
 
 
-                        char[] WaveLengthSt;
-                        WaveLengthSt = new char[] { ' ' };
+                        char[] delimiterChars;
+                        delimiterChars = new char[] { ' ' };
                         m_WMT.SendCommand("AW", "*DISCRETE ", out ReplySt);
                         // Drops the first two tokens of the "AW" reply, the second being the
                         // active wavelength. What remains is the list of user wavelength names.
@@ -399,8 +399,8 @@ namespace WaterMeter
                         ReplySt = m_WMT.RemoveSpaces(ReplySt);
                         // With a count of 5 the split yields at most five entries, and any surplus
                         // stays inside the fifth.
-                        string[] WavelengthNumber = ReplySt.Split(WaveLengthSt, 5);  // 5 wave lengths maximum
-                        int UserWaveLength = WavelengthNumber.Length;
+                        string[] WavelengthNames = ReplySt.Split(delimiterChars, 5);  // 5 wave lengths maximum
+                        int UserWaveLength = WavelengthNames.Length;
 
                         // Each user wavelength is selected with "WI n" before its factor is
                         // written with "CQ 2", and the active one is selected again after. The
@@ -462,12 +462,12 @@ namespace WaterMeter
         public void WaveLengthNames()
         {
             String tempString;
-            int WaveLengthNumber;
+            int WaveLengthCount;
             int index = 0;
             int index1 = 0;
-            char[] WaveLengthSt;
+            char[] delimiterChars;
 
-            WaveLengthSt = new char[] { ' ' };
+            delimiterChars = new char[] { ' ' };
             m_WMT.SendCommand("AW", "*DISCRETE ", out tempString);
             try
             {
@@ -477,40 +477,40 @@ namespace WaterMeter
                 index1 = tempString.IndexOf(' ');
                 tempString = tempString.Substring(index1 + 1);
                 tempString = m_WMT.RemoveSpaces(tempString);
-                string[] WavelengthNumber = tempString.Split(WaveLengthSt, 5);  // 5 wave lengths maximum
-                WaveLengthNumber = WavelengthNumber.Length;
+                string[] WavelengthNames = tempString.Split(delimiterChars, 5);  // 5 wave lengths maximum
+                WaveLengthCount = WavelengthNames.Length;
 
                 // just display the set of user WL
-                if (WaveLengthNumber > 0)
+                if (WaveLengthCount > 0)
                 {
-                    WLname1.Text = WavelengthNumber[0];
+                    WLname1.Text = WavelengthNames[0];
                     CalFactor_UserWL_1.Visible = true;
                     CalFactor_UserWL_1.Text = WL_COEFFICIENT(1).ToString("0.0000");
                 }
 
-                if (WaveLengthNumber > 1)
+                if (WaveLengthCount > 1)
                 {
-                    WLname2.Text = WavelengthNumber[1];
+                    WLname2.Text = WavelengthNames[1];
                     CalFactor_UserWL_2.Visible = true;
                     CalFactor_UserWL_2.Text = WL_COEFFICIENT(2).ToString("0.0000");
                 }
 
-                if (WaveLengthNumber > 2)
+                if (WaveLengthCount > 2)
                 {
-                    WLname3.Text = WavelengthNumber[2];
+                    WLname3.Text = WavelengthNames[2];
                     CalFactor_UserWL_3.Visible = true;
                     CalFactor_UserWL_3.Text = WL_COEFFICIENT(3).ToString("0.0000");
                 }
-                if (WaveLengthNumber > 3)
+                if (WaveLengthCount > 3)
                 {
-                    WLname4.Text = WavelengthNumber[3];
+                    WLname4.Text = WavelengthNames[3];
                     CalFactor_UserWL_4.Visible = true;
                     CalFactor_UserWL_4.Text = WL_COEFFICIENT(4).ToString("0.0000");
                 }
 
-                if (WaveLengthNumber > 4)
+                if (WaveLengthCount > 4)
                 {
-                    WLname5.Text = WavelengthNumber[4];
+                    WLname5.Text = WavelengthNames[4];
                     CalFactor_UserWL_5.Visible = true;
                     CalFactor_UserWL_5.Text = WL_COEFFICIENT(5).ToString("0.0000");
                 }
@@ -597,7 +597,7 @@ namespace WaterMeter
 
         private void SaveTubingParametersButton_Click(object sender, EventArgs e)
         {
-            Boolean Error = false;
+            Boolean Saved = false;
             try
             {
                 Double LengthTubingDOUBLE = Convert.ToDouble(textBoxTubingLength.Text);
@@ -610,23 +610,23 @@ namespace WaterMeter
                 // Both values are accepted only in the range 0–2000.
                 if ((LengthTubingDOUBLE < 0) || (LengthTubingDOUBLE > 2000) || (DiameterTubingDOUBLE < 0) || (DiameterTubingDOUBLE > 2000))
                 {
-                    Error = false;
+                    Saved = false;
                 }
                 else
                 {
                     if (m_WMT.SendCommand("PM " + LengthTubing + " " + DiameterTubing, "*"))
                     {
                        // Rereads the tubing values from the meter after a successful write.
-                       Error = CalculateAndShowValumes();
+                       Saved = CalculateAndShowValumes();
                     }
                 }
             }
             catch
             {
-                Error = false;
+                Saved = false;
             }
 
-            if (!Error)
+            if (!Saved)
                 m_WMT.MessagePopUp("Bad Tubing Length/Diameter Value");
 
 

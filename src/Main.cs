@@ -21,7 +21,7 @@ namespace WaterMeter
 		private const string WaterFlowMeterDLCode = "WD";
 		private const string UnknownDeviceCode = " ";
 		private const string GallonUnits = " Gallon/min";
-		private const string LitterUnits = " Liter/min";
+		private const string LiterUnits = " Liter/min";
 		private const string CS_str_Off_0 = "0";
 		private const string CS_str_Stop_1 = "1";
 		private const string CS_str_PowerOnly_2 = "2";
@@ -63,7 +63,7 @@ namespace WaterMeter
 		private const string FahrenheitUnit = "°F";
 		private const string CelsiusUnit = "°C";
 		private string TemperatureUnit = CelsiusUnit;
-		private string FlowMeterUnit = LitterUnits;
+		private string FlowMeterUnit = LiterUnits;
 		private string Rx = "";
 		private string LastCommand = "";
 		private string Command = "";
@@ -107,7 +107,7 @@ namespace WaterMeter
 		private double[] PowerW = new double[PowerArrayLength];
 		private const int PowerArrayLength = 100;
 		private const double TimeBetweenMeasures_ms = 1000;
-		private int numeratorPowerPoints = 0;
+		private int PowerPointIndex = 0;
 
 		public Main()
 		{
@@ -392,7 +392,7 @@ namespace WaterMeter
 
 			ComPortName = "COM1";
 			AutoEn = true;
-			Boolean bRewtitePortpressFile = false;
+			Boolean bRewriteComPortFile = false;
 			string[] strings = new string[2];
 			try
 			{
@@ -402,18 +402,18 @@ namespace WaterMeter
 				COM_PortFile.Close();
 				if ((strings[0] != "AUTO") & (strings[0] != "MANUAL"))
 				{
-					bRewtitePortpressFile = true;
+					bRewriteComPortFile = true;
 				}
 				if (!strings[1].StartsWith("COM"))
 				{
-					bRewtitePortpressFile = true;
+					bRewriteComPortFile = true;
 				}
 			}
 			catch
 			{
-				bRewtitePortpressFile = true;
+				bRewriteComPortFile = true;
 			}
-			if (bRewtitePortpressFile)
+			if (bRewriteComPortFile)
 			{
 				try
 				{
@@ -653,7 +653,7 @@ namespace WaterMeter
 
 			COM_PortCurrent.DataReceived -= new SerialDataReceivedEventHandler(COM_PORT__DataReceived);
 
-			int star_count, double_star_count, enter_count;
+			int star_index, question_index, enter_index;
 
 			if (!SendCommand(comm, MessageEn))
 			{
@@ -689,18 +689,18 @@ namespace WaterMeter
 			try
 			{
 				int j = 0;
-				star_count = buf.IndexOf('*');
-				double_star_count = buf.IndexOf('?');
-				enter_count = buf.IndexOf('\r', j);
-				if ((star_count != -1) && (enter_count > star_count))
+				star_index = buf.IndexOf('*');
+				question_index = buf.IndexOf('?');
+				enter_index = buf.IndexOf('\r', j);
+				if ((star_index != -1) && (enter_index > star_index))
 				{
-					j = star_count;
+					j = star_index;
 				}
 				else
 				{
-					if ((double_star_count != -1) && (enter_count > star_count))
+					if ((question_index != -1) && (enter_index > star_index))
 					{
-						j = double_star_count;
+						j = question_index;
 					}
 					else
 					{
@@ -711,7 +711,7 @@ namespace WaterMeter
 				}
 				// A line without a '\r' after the marker falls into the catch or the else branch
 				// above and counts as "No Reply".
-				ANS = buf.Substring(j + 1, enter_count - (j + 1));
+				ANS = buf.Substring(j + 1, enter_index - (j + 1));
 			}
 			catch
 			{
@@ -834,7 +834,7 @@ namespace WaterMeter
 		/// </summary>
 		private void printRESALT(string buf)
 		{
-			double T_IN = 0, T_OUT = 0, FLOW_SPEED = 0, temp, PowerAver = 0, T_IN_Celsius = 0, T_OUT_Celsius = 0, PresentFreq = 0, BeforeDelayTemp = 0, DelaySize = 0, AverageFlowLast_COnly = 0;
+			double T_IN = 0, T_OUT = 0, FLOW_SPEED = 0, FLOW_SPEED_Liter, PowerAver = 0, T_IN_Celsius = 0, T_OUT_Celsius = 0, PresentFreq = 0, BeforeDelayTemp = 0, DelaySize = 0, AverageFlowLast_COnly = 0;
 			int i = 0, j = 0;
 			string[] words;
 			char[] delimiterChars = { ' ' };
@@ -901,7 +901,7 @@ namespace WaterMeter
 						{
 						}
 
-						temp = FLOW_SPEED;
+						FLOW_SPEED_Liter = FLOW_SPEED;
 						if (FlowMeterUnit == GallonUnits)
 						{
 							// 3.785411784 litres per US gallon: 10 L/min shows as 2.64 Gallon/min.
@@ -913,7 +913,7 @@ namespace WaterMeter
 						bIsOVER = words[3].Contains("OVER");
 						if (bIsOVER)
 						{
-							PowerW[numeratorPowerPoints] = 0;
+							PowerW[PowerPointIndex] = 0;
 							this.T_IN.Text = "----";
 							this.T_OUT.Text = "----";
 							FLOW_RATE.Text = FLOW_SPEED.ToString("0.00") + FlowMeterUnit;
@@ -925,28 +925,29 @@ namespace WaterMeter
 						}
 						else
 						{
-							PowerW[numeratorPowerPoints] = Convert.ToDouble(words[3]);
-							label_OVER.Visible = PowerW[numeratorPowerPoints] > OverPowerVal;
+							PowerW[PowerPointIndex] = Convert.ToDouble(words[3]);
+							label_OVER.Visible = PowerW[PowerPointIndex] > OverPowerVal;
 
-							PowerAver = PowerAverCalc(numeratorPowerPoints);
+							PowerAver = PowerAverCalc(PowerPointIndex);
 							this.T_IN.Text = T_IN.ToString("0.000") + TemperatureUnit;
 							this.T_OUT.Text = T_OUT.ToString("0.000") + TemperatureUnit;
 							FLOW_RATE.Text = FLOW_SPEED.ToString("0.00") + FlowMeterUnit;
 							POWER_W.Text = EngineeringFormat(PowerAver) + "W";
 							POWER_W.ForeColor = Color.Black;
 							dTemp.Text = (T_OUT - T_IN).ToString("0.000") + TemperatureUnit;
-							valSTDev.Text = EngineeringFormat(StandardDeviation(PowerW, numeratorPowerPoints)) + "W";
+							valSTDev.Text = EngineeringFormat(StandardDeviation(PowerW, PowerPointIndex)) + "W";
 						}
 						buf = "";
 						// The CSV columns after POWER are the label texts, so they carry the
 						// displayed units, or "----" on OVER.
 						DataCollectionFile.Write(TimeString() + (bIsOVER ? "OVER" : PowerAver.ToString("0.0")) + "," +
 							valSTDev.Text + "," + this.T_IN.Text + "," + this.T_OUT.Text + "," + FLOW_RATE.Text + "," + dTemp.Text + ",\n");
-						// The chart always gets °C and the flow before gallon conversion (temp),
-						// matching the fixed line labels, whatever units are displayed.
-						AddNewDataOnChart(PowerAver, temp, T_IN_Celsius, T_OUT_Celsius, T_OUT_Celsius - T_IN_Celsius);
-						// numeratorPowerPoints cycles 0..99 as the write position in PowerW.
-						numeratorPowerPoints = (numeratorPowerPoints < (PowerArrayLength - 1)) ? numeratorPowerPoints + 1 : 0;
+						// The chart always gets °C and the flow before gallon conversion
+						// (FLOW_SPEED_Liter), matching the fixed line labels, whatever units are
+						// displayed.
+						AddNewDataOnChart(PowerAver, FLOW_SPEED_Liter, T_IN_Celsius, T_OUT_Celsius, T_OUT_Celsius - T_IN_Celsius);
+						// PowerPointIndex cycles 0..99 as the write position in PowerW.
+						PowerPointIndex = (PowerPointIndex < (PowerArrayLength - 1)) ? PowerPointIndex + 1 : 0;
 						aTimer.Start();
 						LastTimePrint = DateTime.Now.Ticks / 10000;
 					}
@@ -1079,7 +1080,7 @@ namespace WaterMeter
 		/// </summary>
 		private bool OpenPortAndConnections(bool CheckDeviceAndVersionFlag)
 		{
-			string[] ss = SerialPort.GetPortNames();
+			string[] PortNames = SerialPort.GetPortNames();
 			int[] BaudRateArray = { 4800, 9600, 19200, 38400, 115200 };
 			bool fFound = false;
 			int OldReadTimeout = COM_PortCurrent.ReadTimeout;
@@ -1151,9 +1152,9 @@ namespace WaterMeter
 			{
 				try
 				{
-					for (int j = 0; j < ss.Length; j++)
+					for (int j = 0; j < PortNames.Length; j++)
 					{
-						COM_PortCurrent.PortName = ss[j];   // search in all com ports
+						COM_PortCurrent.PortName = PortNames[j];   // search in all com ports
 						for (int i = 0; i < BaudRateArray.Length; i++)
 						{
 							CommunicationMonitoringFile.Write(DateTimeString() + "Try " + COM_PortCurrent.PortName + " " + BaudRateArray[i].ToString() + "\r");
@@ -1774,7 +1775,7 @@ namespace WaterMeter
 				DirectoryInfo di = new DirectoryInfo(@"BIN_FILE");
 				FileInfo[] Files = di.GetFiles(PatternNameBinFile + "*.bin");
 				double[] arr = new double[Files.Length];
-				int tuples = 0;
+				int count = 0;
 				int startVerInd, VerInd;
 
 
@@ -1784,7 +1785,7 @@ namespace WaterMeter
 					VerInd = fi.Name.IndexOf('.') + 1;
 					try
 					{
-						arr[tuples++] = Convert.ToDouble(fi.Name.Substring(startVerInd, VerInd - startVerInd)) / 100;
+						arr[count++] = Convert.ToDouble(fi.Name.Substring(startVerInd, VerInd - startVerInd)) / 100;
 					}
 					catch
 					{
@@ -1912,7 +1913,7 @@ namespace WaterMeter
 
 		private void WaterFlowRateUnitsChanged(object sender, EventArgs e)
 		{
-			FlowMeterUnit = WaterFlowRateUnits.SelectedIndex == 0 ? LitterUnits : GallonUnits;
+			FlowMeterUnit = WaterFlowRateUnits.SelectedIndex == 0 ? LiterUnits : GallonUnits;
 		}
 
 		private void WaterTemperatureUnitsChanged(object sender, EventArgs e)
