@@ -386,8 +386,7 @@ namespace WaterMeter
                         m_WMT.SendCommand("CQ 1 " + ReplySt, "* ");
 
 
-                        char[] delimiterChars;
-                        delimiterChars = new char[] { ' ' };
+                        char[] delimiterChars = { ' ' };
                         m_WMT.SendCommand("AW", "*DISCRETE ", out ReplySt);
                         // Drops the first two tokens of the "AW" reply, the second being the
                         // active wavelength. What remains is the list of user wavelength names.
@@ -465,9 +464,8 @@ namespace WaterMeter
             int WaveLengthCount;
             int index = 0;
             int index1 = 0;
-            char[] delimiterChars;
+            char[] delimiterChars = { ' ' };
 
-            delimiterChars = new char[] { ' ' };
             m_WMT.SendCommand("AW", "*DISCRETE ", out tempString);
             try
             {
