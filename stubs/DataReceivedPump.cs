@@ -1,7 +1,8 @@
 // Stand-in for what Mono leaves out: Mono declares SerialPort.DataReceived and never raises it.
 // Compiled into the program; Program starts it under Mono only. A background thread raises the
-// event as Windows does, through SerialPort's internal OnDataReceived, when bytes have waited
-// unread for one check (5 ms), so that a reply that SendCommand reads at once is left to it.
+// event as Windows does, through SerialPort's internal OnDataReceived, when the same count of bytes
+// has waited unread over ten checks in a row (50 ms), so that replies that SendCommand reads at once,
+// even a quick run of replies of one length, are left to it.
 using System.IO.Ports;
 using System.Reflection;
 using System.Threading;
@@ -17,13 +18,14 @@ namespace WaterMeter
 			object[] args = { typeof(SerialDataReceivedEventArgs).GetConstructor(internals, null, new[] { typeof(SerialData) }, null).Invoke(new object[] { SerialData.Chars }) };
 			Thread pump = new Thread(() =>
 			{
-				int last = 0;
+				int last = 0, same = 0;
 				while (true)
 				{
 					try
 					{
 						int waiting = port.IsOpen ? port.BytesToRead : 0;
-						if (waiting > 0 && waiting == last) raise.Invoke(port, args);
+						same = waiting > 0 && waiting == last ? same + 1 : 0;
+						if (same >= 10) raise.Invoke(port, args);
 						last = waiting;
 					}
 					catch
