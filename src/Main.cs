@@ -64,7 +64,6 @@ namespace WaterMeter
 		private const string CelsiusUnit = "°C";
 		private string TemperatureUnit = CelsiusUnit;
 		private string FlowMeterUnit = LiterUnits;
-		private string Rx = "";
 		private string LastCommand = "";
 		private string Command = "";
 
@@ -569,7 +568,7 @@ namespace WaterMeter
 		}
 		private void DisplayText(System.Object sender, EventArgs e)
 		{
-			Rx = (string)sender;
+			string Rx = (string)sender;
 			TextTerm.ReceiveFromCOM.AppendText(Rx + "\n");
 			printRESALT(Rx);
 			CommunicationMonitoringFile.Write(DateTimeString() + Rx);
